@@ -600,9 +600,9 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
                 }
                 if (m_SubControl.Datatype != null && m_SubControl.Datatype.Enabled && t_DataType != "")
                 {
-                    // This compares the type length in bits against the object length in bytes.
+                    // This compares the type length in bits against the object length in bits.
                     // When the object length is -1, the check is skipped.
-                    if (m_ObjectLength == -1 || m_TypeLengths[t_DataType] <= this.m_ObjectLength)
+                    if (m_ObjectLength == -1 || m_TypeLengths[t_DataType] <= this.m_ObjectLength * 8)
                     {
                         if (m_SubControl.Datatype.Items.Contains(t_DataType))
                         {
@@ -682,7 +682,7 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
 
                 if (m_SubControl.Datatype != null && m_SubControl.Datatype.Enabled && t_DataType != "")
                 {
-                    if (m_ObjectLength == -1 || m_TypeLengths[t_DataType] <= this.m_ObjectLength)
+                    if (m_ObjectLength == -1 || m_TypeLengths[t_DataType] <= this.m_ObjectLength * 8)
                     {
                             m_SubControl.Datatype.Text = t_DataType;
                             comboBoxDataType_SelectedIndexChanged(null, null);                        

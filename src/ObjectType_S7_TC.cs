@@ -49,9 +49,7 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
 			// numberBoxValues
 			//
 			numberBoxValues.Location = new Point(226, 16);
-			// This box gets the same Name as numberBoxAddress; any lookup by control name finds
-			// two matches.
-			numberBoxValues.Name = "numberBoxAddress";
+			numberBoxValues.Name = "numberBoxValues";
 			numberBoxValues.TabIndex = 2;
 			numberBoxValues.Text = "";
 			// At least one value is required; no upper bound is set here.
