@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System;
+using System.Linq;
 using OPCScout.DataModel.NewItemDefinition;
 using OPCScout.DataModel.Model;
 using System.Diagnostics;
@@ -543,11 +544,11 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
                 // insert type + length into typelengths
                 bool isType = true;
                 string type = "";
-                // The type list and length map are rebuilt from scratch. This walk assumes
-                // alternating name and length entries, not the "type,length" form.
+                // The type list and length map are rebuilt from scratch. A "type,length" entry
+                // is split into its two parts, so both input forms walk as alternating entries.
                 this.m_SubControl.Datatype.Items.Clear();
                 this.m_TypeLengths.Clear();
-                foreach (string text in this.m_FormatsForNewDefinition)
+                foreach (string text in this.m_FormatsForNewDefinition.Cast<string>().SelectMany(entry => entry.Split(',')))
                 {
                     if (isType)
                     {

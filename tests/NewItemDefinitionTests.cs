@@ -237,6 +237,14 @@ namespace NewItemDefinition.Tests
         }
 
         [Fact]
+        public void BsendLengthLimitsFormatsGivenAsTypeAndLength()
+        {
+            var control = Create(4, "BSEND", formats: new[] { "REAL,32", "W,16" });
+            Set(control, "numberBoxLength", "2");
+            Assert.Equal(new[] { "W" }, DataTypes(control));
+        }
+
+        [Fact]
         public void WrongUseAndMissingCountAreRefused()
         {
             Assert.Throws<ArgumentException>(() => Create(5, "DB1,"));
