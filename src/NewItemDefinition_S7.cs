@@ -602,8 +602,9 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
                 if (m_SubControl.Datatype != null && m_SubControl.Datatype.Enabled && t_DataType != "")
                 {
                     // This compares the type length in bits against the object length in bits.
-                    // When the object length is -1, the check is skipped.
-                    if (m_ObjectLength == -1 || m_TypeLengths[t_DataType] <= this.m_ObjectLength * 8)
+                    // When the object length is -1, the check is skipped. A type that the new
+                    // length dropped from the map is not restored.
+                    if (m_TypeLengths.ContainsKey(t_DataType) && (m_ObjectLength == -1 || m_TypeLengths[t_DataType] <= this.m_ObjectLength * 8))
                     {
                         if (m_SubControl.Datatype.Items.Contains(t_DataType))
                         {
@@ -1065,9 +1066,9 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
                 m_SubControl.Bitnumber.SelectionStart = m_SubControl.Bitnumber.Text.Length;
                 string dataType = (string)m_SubControl.Datatype.SelectedItem;
                 long maxLength;
-                // Without a known object length, a BSEND takes its limit from its own Length box.
-                // Every other type falls back to m_DefaultLength.
-                if (this.m_ObjectLength == -1)
+                // A BSEND takes its limit from its own Length box, as its address range does.
+                // Without a known object length, every other type falls back to m_DefaultLength.
+                if (this.m_ObjectLength == -1 || m_SubControl.Length != null)
                 {
                     if (m_ObjectType == TYPE_S7_BRCV)
                     {

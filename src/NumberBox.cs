@@ -57,7 +57,7 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
         }
         /// <summary>
         /// -1 means no maximum has been set. While it stays -1, the digit-key check in
-        /// NumberBox_KeyPress is skipped entirely.
+        /// NumberBox_KeyPress is skipped entirely, and no other check applies a maximum.
         /// </summary>
         private long m_MaximumValue = -1;
         public NumberBox(long maximumValue)
@@ -86,7 +86,7 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
         {
             long i;
             long.TryParse(Text, out i);
-            if (IsNumberInRange(i, MinimumValue, MaximumValue))
+            if (IsNumberInRange(i, MinimumValue, MaximumValue == -1 ? long.MaxValue : MaximumValue))
             {
                 m_CurrentValue = i;
                 return;
@@ -148,7 +148,7 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
                     {
                         kpe.Handled = true;
                     }
-                    else if (l > m_MaximumValue)
+                    else if (m_MaximumValue != -1 && l > m_MaximumValue)
                     {
                         kpe.Handled = true;
                     }
@@ -638,7 +638,7 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
             numberBoxBitnumber.MaximumValue = 7;
             numberBoxBitnumber.MinimumValue = 0;
             numberBoxBitnumber.AccessibleName = "ACC_NewItemDefinition_S7_BRCV_TextBox_NumberBoxBitnumber";
-            LabelBitrange.Text = " 0 " + Environment.NewLine + "to" + Environment.NewLine + " 8 ";
+            LabelBitrange.Text = " 0 " + Environment.NewLine + "to" + Environment.NewLine + " 7 ";
             // The bit range text is set, but the label starts hidden.
             LabelBitrange.Visible = false;
             // 

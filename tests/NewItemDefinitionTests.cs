@@ -90,6 +90,13 @@ namespace NewItemDefinition.Tests
 
             Assert.Equal(Status.ItemReady, control.State);
             Assert.Equal("BSEND2,9,B0,2", control.Address);
+
+            var limited = Create(4, "BSEND", 10);
+            Set(limited, "numberBoxLength", "4");
+            Set(limited, "numberBoxRefnumber", "9");
+            Choose(limited, "DINT");
+            Set(limited, "numberBoxLength", "2");
+            Assert.Equal(Status.SelectDataType, limited.State);
         }
 
         [Fact]
@@ -190,6 +197,11 @@ namespace NewItemDefinition.Tests
             box.SelectionStart = 1;
             Assert.False(box.Refuses('5'));
             Assert.Equal(15, box.CurrentValue);
+
+            var open = new KeyedNumberBox { Text = "123" };
+            Assert.Equal(123, open.CurrentValue);
+            open.SelectionStart = 3;
+            Assert.False(open.Refuses('\b'));
         }
 
         [Fact]
