@@ -826,7 +826,7 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
                     }
                     else
                     {
-                        m_UIStrings.TryGetValue(602, out tmpUIString);
+                        m_UIStrings.TryGetValue(Strings.Bito_UI_602_Bitnumber, out tmpUIString);
                         m_SubControl.BitnumberLabel.Text = tmpUIString;
                     }
                 }

@@ -551,15 +551,15 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
         public void InitializeUIStrings(System.Collections.Generic.Dictionary<int, string> uiStrings)
         {
             string rvalue;
-            if (uiStrings.TryGetValue(600, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_600_Datatype, out rvalue))
                 LabelDataType.Text = rvalue;
-            if (uiStrings.TryGetValue(601, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_601_Address, out rvalue))
                 LabelAddress.Text = rvalue;
-            if (uiStrings.TryGetValue(602, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_602_Bitnumber, out rvalue))
                 LabelBitnumber.Text = rvalue;
-            if (uiStrings.TryGetValue(603, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_603_Values, out rvalue))
                 LabelValuenumber.Text = rvalue;
-            if (uiStrings.TryGetValue(874, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_874_WarningDefaultValue, out rvalue))
                 DefaultValueWarningLabel.Text = rvalue;
         }
         #endregion
@@ -940,17 +940,17 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
         public void InitializeUIStrings(System.Collections.Generic.Dictionary<int, string> uiStrings)
         {
             string rvalue;
-            if (uiStrings.TryGetValue(600, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_600_Datatype, out rvalue))
                 LabelDataType.Text = rvalue;
-            if (uiStrings.TryGetValue(601, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_601_Address, out rvalue))
                 LabelAddress.Text = rvalue;
-            if (uiStrings.TryGetValue(602, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_602_Bitnumber, out rvalue))
                 LabelBitnumber.Text = rvalue;
-            if (uiStrings.TryGetValue(603, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_603_Values, out rvalue))
                 LabelValuenumber.Text = rvalue;
-            if (uiStrings.TryGetValue(608, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_608_RefNumber, out rvalue))
                 LabelRefNumber.Text = rvalue;
-            if (uiStrings.TryGetValue(874, out rvalue))
+            if (uiStrings.TryGetValue(Strings.Bito_UI_874_WarningDefaultValue, out rvalue))
                 DefaultValueWarningLabel.Text = rvalue;
         }
         #endregion
