@@ -57,7 +57,7 @@ namespace Siemens.OPC.ScoutDotNet.BrowseControls.NewItemDefinition
 			LabelLengthRange.Text = " " + "1" + " " + Environment.NewLine + "to" + Environment.NewLine + " " + 65534 + " ";
 			// Shows 0 to 4294967295, which is uint.MaxValue, the same limits set on
 			// numberBoxRefnumber below.
-			LabelRefNumberRange.Text = " " + "0" + " " + Environment.NewLine + "to" + Environment.NewLine + " " + 4294967295 + " ";
+			LabelRefNumberRange.Text = " " + "0" + " " + Environment.NewLine + "to" + Environment.NewLine + " " + uint.MaxValue + " ";
 
 			//
 			// numberBoxLength
